@@ -189,7 +189,7 @@ namespace fCalc
 		/// </summary>
 		public void Calculate()
 		{
-			if( Calculator != null && Calculator.ExpressionType != ExpressionType.None ) 
+			if( Calculator != null && Calculator.ExpressionType != ExpressionType.Empty ) 
 			{
 				try 
 				{

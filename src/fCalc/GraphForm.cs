@@ -219,12 +219,12 @@ namespace fCalc {
 
 		/// <summary>
 		/// Builds a fresh series for the current X range and fills each point's Y from the
-		/// calculator. With no calculator or an unknown expression type, nothing changes and the
+		/// calculator. With no calculator or an empty expression, nothing changes and the
 		/// old series stays.
 		/// </summary>
 		public void RefreshData() {
 			// Graph the function in nChart
-			if(Calculator != null && Calculator.ExpressionType != RPNCalculator.ExprType.Unknown) {
+			if(Calculator != null && Calculator.ExpressionType != ExpressionType.Empty) {
 				chart.CreateNewSerie();
 				foreach(ChartPoint cp in chart.Serie.Points) {
 					Calculator.X = cp.X;

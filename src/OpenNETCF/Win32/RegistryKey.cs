@@ -17,6 +17,59 @@ namespace OpenNETCF.Win32
 
 	#region Description
 	/// <summary>
+	/// Represents a key in the registry. Keys and values are kept in the framework's own registry
+	/// (Microsoft.Win32.Registry), the hive picked from the root handle through RootKeys.
+	/// </summary>
+	#endregion
+	public sealed class RegistryKey
+	{
+		private Microsoft.Win32.RegistryKey key;
+
+		internal RegistryKey(uint handle, string name, bool isRoot, bool writable)
+		{
+			switch((RootKeys)handle)
+			{
+				case RootKeys.ClassesRoot: key = Microsoft.Win32.Registry.ClassesRoot; break;
+				case RootKeys.CurrentUser: key = Microsoft.Win32.Registry.CurrentUser; break;
+				case RootKeys.LocalMachine: key = Microsoft.Win32.Registry.LocalMachine; break;
+				default: key = Microsoft.Win32.Registry.Users; break;
+			}
+		}
+
+		private RegistryKey(Microsoft.Win32.RegistryKey key) { this.key = key; }
+
+		#region Description
+		/// <summary>
+		/// Opens a subkey for writing; null when it does not exist.
+		/// </summary>
+		#endregion
+		public RegistryKey OpenSubKey(string name)
+		{
+			Microsoft.Win32.RegistryKey sub = key.OpenSubKey(name, true);
+			return sub == null ? null : new RegistryKey(sub);
+		}
+
+		#region Description
+		/// <summary>
+		/// Creates a subkey, or opens it for writing when it exists.
+		/// </summary>
+		#endregion
+		public RegistryKey CreateSubKey(string name) { return new RegistryKey(key.CreateSubKey(name)); }
+
+		#region Description
+		/// <summary>
+		/// Gets a value; null when it does not exist.
+		/// </summary>
+		#endregion
+		public object GetValue(string name) { return key.GetValue(name); }
+
+		public void SetValue(string name, object value) { key.SetValue(name, value); }
+
+		public void Close() { key.Close(); }
+	}
+
+	#region Description
+	/// <summary>
 	/// Specifies the data types to use when storing values in the registry, or identifies 
 	/// the data type of a value in the registry.
 	/// </summary>

@@ -1,0 +1,28 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+// Forms share static layout fields in BaseForm, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace fCalc.Tests
+{
+	/// <summary>
+	/// Finds controls and menu items of a form the way the program built them.
+	/// </summary>
+	static class Ui
+	{
+		public static T Find<T>(Control parent, int index = 0) where T : Control
+		{
+			return parent.Controls.OfType<T>().ElementAt(index);
+		}
+
+		public static void Click(Form form, params string[] path)
+		{
+			Menu menu = form.Menu;
+			foreach (string text in path)
+				menu = menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == text);
+			((MenuItem)menu).PerformClick();
+		}
+	}
+}
