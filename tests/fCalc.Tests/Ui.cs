@@ -1,9 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using Xunit;
-
-// Forms share static layout fields in BaseForm, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace fCalc.Tests
 {
