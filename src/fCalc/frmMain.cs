@@ -769,6 +769,7 @@ namespace fCalc
 
 		private void mitSkinColor_Click(object sender, EventArgs e)
 		{
+			SetSkinColor();
 		}
 
 		private void mitSkinGray_Click(object sender, EventArgs e)

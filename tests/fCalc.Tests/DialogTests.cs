@@ -8,6 +8,16 @@ namespace fCalc.Tests
 	public class DialogTests
 	{
 		[Fact]
+		public void AboutShowsTheIconNameAndVersion()
+		{
+			using (AboutForm form = new AboutForm())
+			{
+				Assert.NotNull(Ui.Find<PictureBox>(form).Image);
+				Assert.Equal("fCalc\nver. 1.0", Ui.Find<Label>(form).Text);
+			}
+		}
+
+		[Fact]
 		public void TipCalculatorSplitsTheBill()
 		{
 			using (frmTip form = new frmTip())
