@@ -19,6 +19,11 @@ namespace fCalc {
 
 		public NControl() { InitializeComponent(); }
 
+		// The arrow keys reach OnKeyDown and the KeyDown handlers instead of moving the focus.
+		protected override bool IsInputKey(Keys keyData) {
+			return keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right || base.IsInputKey(keyData);
+		}
+
 		public BorderStyle BorderStyle {
 			set { bdrStyle = value; this.Invalidate(); }
 			get { return bdrStyle; }

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace fCalc.Tests
@@ -19,6 +20,20 @@ namespace fCalc.Tests
 				Ui.Click(form, "Menu", "Mode", "Deg");
 				Assert.Equal("Empty Expression", display.Text);
 			}
+		}
+
+		private class ArrowProbe : NControl
+		{
+			public bool Takes(Keys key) { return IsInputKey(key); }
+		}
+
+		[Fact]
+		public void ArrowKeysReachTheExpressionBoxAndTheChart()
+		{
+			ArrowProbe control = new ArrowProbe();
+			foreach (Keys key in new[] { Keys.Up, Keys.Down, Keys.Left, Keys.Right })
+				Assert.True(control.Takes(key));
+			Assert.False(control.Takes(Keys.Tab));
 		}
 	}
 }
