@@ -699,9 +699,9 @@ namespace fCalc
 
 		private void LoadConfig()
 		{
-			// The config file sits beside the assembly, named after its CodeBase with ".config"
+			// The config file sits beside the assembly, named after its file path with ".config"
 			// added. If it is missing or cannot be read, the mode stays as already set.
-			string assembPath = System.Reflection.Assembly.GetCallingAssembly().GetName().CodeBase;
+			string assembPath = System.Reflection.Assembly.GetCallingAssembly().Location;
 			string fileName = assembPath + ".config";
 			FileStream fs = null;
 			try
@@ -739,7 +739,7 @@ namespace fCalc
 
 		private void SaveConfig()
 		{
-			string assembPath = System.Reflection.Assembly.GetCallingAssembly().GetName().CodeBase;
+			string assembPath = System.Reflection.Assembly.GetCallingAssembly().Location;
 			string fileName = assembPath + ".config" ;
 			// Rewrites the whole file with a single setting. "error" is written when neither mode
 			// is checked, and LoadConfig ignores it.

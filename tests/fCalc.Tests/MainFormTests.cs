@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +20,34 @@ namespace fCalc.Tests
 				expression.Text = "";
 				Ui.Click(form, "Menu", "Mode", "Deg");
 				Assert.Equal("Empty Expression", display.Text);
+			}
+		}
+
+		[Fact]
+		public void SavedModeIsReadBackAtTheNextStart()
+		{
+			string config = typeof(frmMain).Assembly.Location + ".config";
+			string found = File.Exists(config) ? File.ReadAllText(config) : null;
+			try
+			{
+				using (frmMain form = new frmMain())
+				{
+					Ui.Click(form, "Menu", "Mode", "Rad");
+					Ui.Click(form, "Menu", "Save");
+				}
+				Assert.Contains("value=\"rad\"", File.ReadAllText(config));
+				using (frmMain form = new frmMain())
+				{
+					form.Show();
+					Assert.Equal("RAD", Ui.Find<CalcLCD>(form).Info);
+				}
+			}
+			finally
+			{
+				if (found == null)
+					File.Delete(config);
+				else
+					File.WriteAllText(config, found);
 			}
 		}
 
