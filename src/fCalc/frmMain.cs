@@ -528,9 +528,9 @@ namespace fCalc
 					lblOutcome.Text = calc.ProcessTokens().ToString(this.OutcomeFormat);
 				else
 				{
-					// The graph window is created once and reused. It is given this same
-					// calculator, so each later Calculate re-tokenizes what the window uses.
-					if (this.gForm==null)
+					// The graph window is reused until it is closed, then built anew. It is given this
+					// same calculator, so each later Calculate re-tokenizes what the window uses.
+					if (this.gForm==null || this.gForm.IsDisposed)
 					{
 						this.gForm = new GraphForm();
 						gForm.Owner = this;

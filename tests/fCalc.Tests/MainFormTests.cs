@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,6 +21,43 @@ namespace fCalc.Tests
 				expression.Text = "";
 				Ui.Click(form, "Menu", "Mode", "Deg");
 				Assert.Equal("Empty Expression", display.Text);
+			}
+		}
+
+		[Fact]
+		public void HistoryListsTheCalculatedExpressionsNewestFirstAndCopiesOneBack()
+		{
+			using (frmMain form = new frmMain())
+			{
+				NTextBox expression = Ui.Find<NTextBox>(form);
+				foreach (string text in new[] { "1+2", "3*4", "3*" })
+				{
+					expression.Text = text;
+					Ui.Click(form, "Menu", "Mode", "Deg");
+				}
+				string[] listed = null;
+				Ui.WhenShown<frmHistory>(history =>
+				{
+					listed = history.ltvTable.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+					history.ltvTable.Items[1].Focused = true;
+					Ui.Click(history, "OK");
+				});
+				Ui.Click(form, "History");
+				Assert.Equal(new[] { "3*4", "1+2" }, listed);
+				Assert.Equal("1+2", expression.Text);
+			}
+		}
+
+		[Fact]
+		public void UndoStepsTheExpressionBack()
+		{
+			using (frmMain form = new frmMain())
+			{
+				NTextBox expression = Ui.Find<NTextBox>(form);
+				expression.Text = "12";
+				expression.Text = "123";
+				Ui.Click(form, "Menu", "Undo");
+				Assert.Equal("12", expression.Text);
 			}
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -19,6 +20,24 @@ namespace fCalc.Tests
 			foreach (string text in path)
 				menu = menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == text);
 			((MenuItem)menu).PerformClick();
+		}
+
+		/// <summary>
+		/// Runs the action once on the next dialog of type T that the program shows, while its
+		/// modal loop is idle.
+		/// </summary>
+		public static void WhenShown<T>(Action<T> action) where T : Form
+		{
+			EventHandler idle = null;
+			idle = (sender, e) =>
+			{
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (dialog == null)
+					return;
+				Application.Idle -= idle;
+				action(dialog);
+			};
+			Application.Idle += idle;
 		}
 	}
 }
