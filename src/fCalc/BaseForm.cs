@@ -67,6 +67,7 @@ namespace fCalc
 		private void InitializeComponent()
 		{
 			this.ClientSize = new Size(176, 200);
+			this.WindowState = FormWindowState.Maximized;
 			this.Closed += new EventHandler(BaseForm_Closed);
 		}
 

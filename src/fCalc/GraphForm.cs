@@ -142,11 +142,11 @@ namespace fCalc {
 		#endregion
 
 		/// <summary>
-		/// Returns to the owner when there is one, otherwise hides this form. With an owner, this
-		/// form itself stays visible.
+		/// Returns to the owner when there is one, bringing it to the front, otherwise hides this
+		/// form. With an owner, this form itself stays visible behind it.
 		/// </summary>
 		private void menuItem1_Click(object sender, System.EventArgs e) {
-			if(Owner!=null) Owner.Show();
+			if(Owner!=null) { Owner.Show(); Owner.Activate(); }
 			else Hide();
 		}
 

@@ -529,7 +529,8 @@ namespace fCalc
 				else
 				{
 					// The graph window is reused until it is closed, then built anew. It is given this
-					// same calculator, so each later Calculate re-tokenizes what the window uses.
+					// same calculator, so each later Calculate re-tokenizes what the window uses. It
+					// is brought to the front, also when it is already open behind this one.
 					if (this.gForm==null || this.gForm.IsDisposed)
 					{
 						this.gForm = new GraphForm();
@@ -540,6 +541,7 @@ namespace fCalc
 					this.gForm.Calculator = calc;
 					this.gForm.RefreshData();
 					gForm.Show();
+					gForm.Activate();
 				}
 
 				// Reached only when no exception was thrown, so history keeps successful entries
