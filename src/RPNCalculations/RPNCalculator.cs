@@ -298,31 +298,30 @@ namespace RPNCalculations
                                 parameter = Math.Atan(parameter);
                                 t = new Token(TokenType.Number, (Mode == CalcMode.Deg) ? parameter * ToDegFactor : parameter);
                                 break;
-                            // The hyperbolic functions apply the same Deg/Rad scaling as the
-                            // circular ones.
+                            // The hyperbolic functions take no angle, so the mode does not scale them.
                             case "SINH":
                                 t = new Token(TokenType.Number, 
-								  MathExt.Sinh( Mode == CalcMode.Deg ? parameter*ToRadFactor : parameter));
+								  MathExt.Sinh(parameter));
                                 break;
                             case "COSH":
                                 t = new Token(TokenType.Number, 
-								  MathExt.Cosh( Mode == CalcMode.Deg ? parameter*ToRadFactor : parameter));
+								  MathExt.Cosh(parameter));
                                 break;
                             case "TANH":
                                 t = new Token(TokenType.Number, 
-								  MathExt.Tanh( Mode == CalcMode.Deg ? parameter*ToRadFactor : parameter));
+								  MathExt.Tanh(parameter));
                                 break;
                             case "ASINH":
                                 parameter = MathExt.Asinh(parameter);
-                                t = new Token(TokenType.Number, (Mode == CalcMode.Deg) ? parameter * ToDegFactor : parameter);
+                                t = new Token(TokenType.Number, parameter);
                                 break;
                             case "ACOSH":
                                 parameter = MathExt.Acosh(parameter);
-                                t = new Token(TokenType.Number, (Mode == CalcMode.Deg) ? parameter * ToDegFactor : parameter);
+                                t = new Token(TokenType.Number, parameter);
                                 break;
                             case "ATANH":
                                 parameter = MathExt.Atanh(parameter);
-                                t = new Token(TokenType.Number, (Mode == CalcMode.Deg) ? parameter * ToDegFactor : parameter);
+                                t = new Token(TokenType.Number, parameter);
                                 break;
                             case "EXP":
                                 t = new Token(TokenType.Number, Math.Exp(parameter));

@@ -76,7 +76,7 @@ namespace RPNCalculations
 		#endregion
 		public override string ToString()
 		{
-			return (string)Value;
+			return Value.ToString();
 		}
 	}
 }

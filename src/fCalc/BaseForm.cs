@@ -105,11 +105,12 @@ namespace fCalc
 				
 				g.DrawLine(p, r.Left, r.Top + i, r.Right, r.Top + i ); 
 				g.DrawLine(p, r.Left, r.Bottom - i, r.Right, r.Bottom - i ); 
+				p.Dispose();
 			}
 
 			// Two-pixel bevel: a dark outer line with a light inner line.
-			g.DrawRectangle(new Pen(Color.DarkGray), r.Left, r.Top, r.Width-1, r.Height-1);
-			g.DrawRectangle(new Pen(Color.LightGray), r.Left + 1, r.Top + 1, r.Width-3, r.Height-3);
+			g.DrawRectangle(Pens.DarkGray, r.Left, r.Top, r.Width-1, r.Height-1);
+			g.DrawRectangle(Pens.LightGray, r.Left + 1, r.Top + 1, r.Width-3, r.Height-3);
 
 		}
 

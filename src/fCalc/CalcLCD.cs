@@ -61,10 +61,12 @@ namespace fCalc
 
 			// Drawn after the base paint, top-left, at half the control's font size, so it sits
 			// over the main text.
+			Font infoFont = new Font(this.Font.Name, this.Font.Size/2f, this.Font.Style);
 			NControl.DrawString(pe.Graphics, r,
 				this.Info, this.ForeColor,
-				new Font(this.Font.Name, this.Font.Size/2f, this.Font.Style),
+				infoFont,
 				HAlign.Left, VAlign.Top);
+			infoFont.Dispose();
 		}
 	}
 }

@@ -139,7 +139,7 @@ namespace fCalc
 			this.lblF.Size = new Size(40, 18);
 			this.lblF.Text = "F:";
 			
-			this.ClientSize = new Size(176, 180);
+			this.ClientSize = new Size(176, 200);
 			this.Controls.Add(this.lblX);
 			this.Controls.Add(this.lblY);
 			this.Controls.Add(this.txtX);

@@ -30,7 +30,7 @@ namespace fCalc {
 		/// </summary>
 		private void PaintKey(Graphics g, Rectangle r, string text, bool pressed) {
 			Region tempRgn = g.Clip;
-			g.Clip = new Region(r);
+			g.SetClip(r);
 			Color textColor = Color.Black;
 			// paint the bitmap first
 			Bitmap bmp = KeyImage;
@@ -42,14 +42,18 @@ namespace fCalc {
 				ImageAttributes imgAttr = new ImageAttributes();
 				imgAttr.SetColorKey(Color.White, Color.White);
 				g.DrawImage(bmp, r, 0, 0, bmp.Width, bmp.Height, GraphicsUnit.Pixel, imgAttr);
+				imgAttr.Dispose();
 			}
 			// paint the text
 			SizeF size = g.MeasureString(text, this.Font);
 			// Centres the text, e.g. a width of 40 and text 20 wide gives r.X + 10.
 			float xpos = r.X + (r.Width  - size.Width)/2;
 			float ypos = r.Y + (r.Height - size.Height)/2;
-			g.DrawString(text, this.Font, new SolidBrush(textColor), xpos, ypos);
+			SolidBrush brush = new SolidBrush(textColor);
+			g.DrawString(text, this.Font, brush, xpos, ypos);
+			brush.Dispose();
 			g.Clip = tempRgn;
+			tempRgn.Dispose();
 		}
 	}
 }

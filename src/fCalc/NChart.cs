@@ -117,7 +117,7 @@ namespace fCalc {
 				// 2, starting at XCmin.
 				double xcoord = XCmin;
 				double step = (XCmax-XCmin)/(XGrids-1);
-				for(int i=0; i<=XGrids; i++) {
+				for(int i=0; i<XGrids; i++) {
 					int ScrX = XToScreen(xcoord);
 					//show grids on X-axis or not
 					if(ShowGridsX) g.DrawLine(GridPen, ScrX, YSmin, ScrX, YSmax);
@@ -130,7 +130,7 @@ namespace fCalc {
 					float lenY = 0;
 					if(HorDirDown) lenY = ScrYpos+6;
 					else lenY = ScrYpos-6-len.Height;
-					g.DrawString(sXcoord, Font, new SolidBrush(Color.Black), lenX, lenY);
+					g.DrawString(sXcoord, Font, Brushes.Black, lenX, lenY);
 					//move to next position in X-Axis
 					xcoord = xcoord + step;
 				}//for
@@ -140,7 +140,7 @@ namespace fCalc {
 				double ycoord = YCmin;
 				double step = (YCmax-YCmin)/(YGrids-1);
 				//draw grids on Y-axis
-				for(int i=0; i<=YGrids; i++) {
+				for(int i=0; i<YGrids; i++) {
 					int ScrY = YToScreen(ycoord);
 					//check if to draw grids on Y-axis or not
 					if(ShowGridsY) g.DrawLine(GridPen, XSmin, ScrY, XSmax, ScrY);
@@ -153,7 +153,7 @@ namespace fCalc {
 					float lenY = ScrY - len.Height/2;
 					if(VerDirRight) lenX = ScrXpos+6;
 					else lenX = ScrXpos-6-len.Width;
-					g.DrawString(sYcoord,Font,new SolidBrush(Color.Black), lenX, lenY);
+					g.DrawString(sYcoord,Font,Brushes.Black, lenX, lenY);
 					//move to next position on Y-axis
 					ycoord = ycoord + step;
 				}//for

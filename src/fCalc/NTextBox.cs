@@ -51,14 +51,16 @@ namespace fCalc
 			SizeF eSize = pe.Graphics.MeasureString(eText,Font);
 
 			int posX = NControl.BorderSpace(BorderStyle) + 2;
-			pe.Graphics.DrawString(sText,Font,new SolidBrush(ForeColor),new RectangleF(posX,border,sSize.Width,h));
+			SolidBrush brush = new SolidBrush(ForeColor);
+			pe.Graphics.DrawString(sText,Font,brush,new RectangleF(posX,border,sSize.Width,h));
 			// The cursor takes two pixels after a one-pixel gap, so the text after it starts 3
 			// pixels past the end of sText.
 			posX += Convert.ToInt32(sSize.Width) + 1;
-			pe.Graphics.DrawLine(new Pen(Color.Red),posX,border,posX,border+h);
-			pe.Graphics.DrawLine(new Pen(Color.Red),posX+1,border,posX+1,border+h);
+			pe.Graphics.DrawLine(Pens.Red,posX,border,posX,border+h);
+			pe.Graphics.DrawLine(Pens.Red,posX+1,border,posX+1,border+h);
 			posX += 2;
-			pe.Graphics.DrawString(eText,Font,new SolidBrush(ForeColor),new RectangleF(posX,border,eSize.Width,h));
+			pe.Graphics.DrawString(eText,Font,brush,new RectangleF(posX,border,eSize.Width,h));
+			brush.Dispose();
 		}
 
 		protected override void OnTextChanged(EventArgs e) {
@@ -94,7 +96,8 @@ namespace fCalc
 						text = Text.Substring(--startPos,endPos-startPos);
 						size = g.MeasureString(text,Font);
 					}
-					if(size.Width+4+4+4 > ClientSize.Width)
+					// The give-back stops at the cursor, so startPos never passes it.
+					if(size.Width+4+4+4 > ClientSize.Width && startPos < CursorPosition)
 						++startPos;
 				}
 			}

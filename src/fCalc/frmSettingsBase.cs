@@ -57,7 +57,14 @@ namespace fCalc
 		}
 
 		protected override void Dispose( bool disposing )
-		{			base.Dispose( disposing );		}
+		{
+			base.Dispose( disposing );
+			if( disposing )
+			{
+				lFont.Dispose();
+				tFont.Dispose();
+			}
+		}
 
 		private void InitializeComponent()
 		{

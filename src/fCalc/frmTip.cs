@@ -272,6 +272,8 @@ namespace fCalc
 				double tip    = Convert.ToDouble(txtTip.Text)/100*bill;
 				double people = Convert.ToDouble(txtPeople.Text);
 				double total  = bill+tip;
+				// No people would give an infinite share, so it ends in the catch as well.
+				if(people == 0) throw new DivideByZeroException();
 				double result = total/people;
 				// Currency format follows the current culture.
 				lblOutcome.Text      = total.ToString("C");

@@ -25,6 +25,8 @@ namespace fCalc.Tests
 			Assert.Equal(Math.PI, calc.Solve("\u03C0"));
 			calc.Mode = CalcMode.Deg;
 			Assert.Equal(0.5, calc.Solve("sin(30)"), 12);
+			Assert.Equal(Math.Sinh(1), calc.Solve("sinh(1)"), 12);
+			Assert.Equal(1, calc.Solve("asinh(" + Math.Sinh(1) + ")"), 12);
 			calc.Mode = CalcMode.Rad;
 			Assert.Equal(1, calc.Solve("sin(\u03A0/2)"), 12);
 		}

@@ -131,7 +131,9 @@ namespace fCalc.Tests
 				form.Calculator = calc;
 				form.txtX.Text = "3";
 				Ui.Click(form, "Calculate");
-				Assert.Equal("9", Ui.Find<Label>(form, 2).Text);
+				Label result = Ui.Find<Label>(form, 2);
+				Assert.Equal("9", result.Text);
+				Assert.InRange(result.Bottom, 0, form.ClientSize.Height);
 				form.txtX.Text = "three";
 				Ui.Click(form, "Calculate");
 				Assert.Equal(Color.Red, form.txtX.ForeColor);

@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -86,6 +88,24 @@ namespace fCalc.Tests
 					File.Delete(config);
 				else
 					File.WriteAllText(config, found);
+			}
+		}
+
+		[Fact]
+		public void EscapeDeletesLeftOfTheCursorWhileTheExpressionScrolls()
+		{
+			using (frmMain form = new frmMain())
+			{
+				NTextBox expression = Ui.Find<NTextBox>(form);
+				expression.Text = "1234567890123.4567890123456789";
+				foreach (int position in new[] { 30, 14, 13, 14 })
+					expression.CursorPosition = position;
+				typeof(NTextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(expression, new object[] { new KeyPressEventArgs((char)Keys.Escape) });
+				Assert.Equal("12345678901234567890123456789", expression.Text);
+				Assert.Equal(13, expression.CursorPosition);
+				using (Bitmap bitmap = new Bitmap(expression.Width, expression.Height))
+					expression.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
 			}
 		}
 
