@@ -30,10 +30,10 @@ namespace RPNCalculations
 		/// This is taken from the current culture, as double.Parse also is, so the tokenizer and
 		/// the parser agree on what joins digits into one number.
 		/// </summary>
-		private char decimalsepartor = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+		private char decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
 
 		private ArrayList rpnExpr;
-		private Stack staack;
+		private Stack stack;
 		private Token prevToken;
 
 		#region Description
@@ -91,7 +91,7 @@ namespace RPNCalculations
 			this.prevToken = new Token(TokenType.Unknown, "");
 
 			rpnExpr = new ArrayList();
-			staack = new Stack();
+			stack = new Stack();
 			string s = "";
 			Operation thisop = Operation.None;
 			// Runs of letters, or of digits and separators, form one chunk, and every other
@@ -100,7 +100,7 @@ namespace RPNCalculations
 			{
 				lastop = thisop;
 				if(char.IsLetter(expr[i])) thisop = Operation.Literal;
-				else if(char.IsDigit(expr[i]) || expr[i] == decimalsepartor) thisop = Operation.Number;
+				else if(char.IsDigit(expr[i]) || expr[i] == decimalSeparator) thisop = Operation.Number;
 				else thisop = Operation.Operator;
 
 				if((lastop != thisop && lastop != Operation.None) || thisop == Operation.Operator)
@@ -127,7 +127,7 @@ namespace RPNCalculations
 			Token t;
 			// A chunk with two separators reaches double.Parse and throws FormatException, not
 			// SyntaxError.
-			if(char.IsDigit(c) || c == decimalsepartor)
+			if(char.IsDigit(c) || c == decimalSeparator)
 				t = new Token(TokenType.Number, double.Parse(s));
 			else if(c == '(')
 				t = new Token(TokenType.LBracket, "(");
@@ -164,31 +164,31 @@ namespace RPNCalculations
 			// Shunting-Yard Algorithm:
 			if(t.Type != TokenType.Number && t.Type != TokenType.Variable)
 			{
-				if(staack.Count == 0)
+				if(stack.Count == 0)
 				{
 					// A leading minus becomes a subtraction from 0, so "-3" turns into 0 3 -.
 					if(t.Type == TokenType.MinusOperator && prevToken.Type != TokenType.Number && prevToken.Type != TokenType.Variable && prevToken.Type != TokenType.RBracket)
 						rpnExpr.Add(new Token(TokenType.Number, 0.0));
-					staack.Push(t);
+					stack.Push(t);
 				}
 				else if(t.Type == TokenType.LBracket)
-					staack.Push(t);
+					stack.Push(t);
 				else if(t.Type == TokenType.RBracket)
 				{
 					// ')' moves operators to the output up to the matching '(' and discards both
 					// brackets. If no '(' is found, the whole stack is emptied.
-					while(staack.Count > 0)
+					while(stack.Count > 0)
 					{
-						Token tt = (Token)staack.Peek();
+						Token tt = (Token)stack.Peek();
 						if(tt.Type == TokenType.LBracket)
 						{
-							staack.Pop();
+							stack.Pop();
 							break;
 						}
 						else
 						{
 							rpnExpr.Add(tt);
-							staack.Pop();
+							stack.Pop();
 						}
 					}
 				}
@@ -200,9 +200,9 @@ namespace RPNCalculations
 					// Operators of equal or higher priority are popped first, which makes them
 					// left-associative: 2^3^2 is (2^3)^2 = 64. '(' has priority 0, so the loop
 					// stops at it.
-					while(staack.Count > 0)
+					while(stack.Count > 0)
 					{
-						Token tt = (Token)staack.Peek();
+						Token tt = (Token)stack.Peek();
 						if(tt.Priority < t.Priority)
 						{
 							break;
@@ -210,10 +210,10 @@ namespace RPNCalculations
 						else
 						{
 							rpnExpr.Add(tt);
-							staack.Pop();
+							stack.Pop();
 						}
 					}
-					staack.Push(t);
+					stack.Push(t);
 				}
 			}
 			else
@@ -226,12 +226,12 @@ namespace RPNCalculations
 		/// </summary>
 		private void HandleRemainder()
 		{
-			while(staack.Count > 0)
+			while(stack.Count > 0)
 			{
-				Token t = (Token)staack.Peek();
+				Token t = (Token)stack.Peek();
 				if(t.Type != TokenType.LBracket && t.Type != TokenType.RBracket)
 					rpnExpr.Add(t);
-				staack.Pop();
+				stack.Pop();
 			}
 		}
 
@@ -244,21 +244,21 @@ namespace RPNCalculations
 		public double ProcessTokens()
 		{
 			// The tokens are kept, so this can run again with a new X without tokenizing again.
-			staack = new Stack();
+			stack = new Stack();
 			if(rpnExpr.Count > 0)
 			{
 				for(int i = 0; i < rpnExpr.Count; i++)
 				{
 					Token t = (Token)rpnExpr[i];
 					if(t.Type == TokenType.Number)
-						staack.Push(t);
+						stack.Push(t);
 					// Variable
 					else if(t.Type == TokenType.Variable)
 					{
 						// X is read at evaluation time, not at tokenizing time.
 						char varName = (char)t.Value;
 						if(varName == 'X')
-							staack.Push(new Token(TokenType.Number, X));
+							stack.Push(new Token(TokenType.Number, X));
 						else throw new VariableNotExists();
 					}
 					// Function
@@ -267,7 +267,7 @@ namespace RPNCalculations
 						string fname = (string)t.Value;
 						// Every function takes exactly one argument. Popping an empty Stack throws
 						// InvalidOperationException.
-						double parameter = (double)((Token)staack.Pop()).Value;
+						double parameter = (double)((Token)stack.Pop()).Value;
 						
                         switch (fname)
                         {
@@ -343,7 +343,7 @@ namespace RPNCalculations
 								throw new FunctionNotExists();
 						}
 
-						staack.Push(t);
+						stack.Push(t);
 					}
 						// Some operation
 					else if(t.Type == TokenType.PlusOperator ||
@@ -354,8 +354,8 @@ namespace RPNCalculations
 						t.Type == TokenType.RootOperator)
 					{
 						// The right operand is popped first because it was pushed last.
-						double rval = (double)((Token)staack.Pop()).Value;
-						double lval = (double)((Token)staack.Pop()).Value;
+						double rval = (double)((Token)stack.Pop()).Value;
+						double lval = (double)((Token)stack.Pop()).Value;
 
 						double result = 0;
 						// For √ the left operand is the root degree: 3√8 is 8^(1/3) = 2.
@@ -372,16 +372,16 @@ namespace RPNCalculations
 						else if(t.Type == TokenType.RootOperator)
 							result = Math.Pow(rval, 1/lval);
 						
-						staack.Push(new Token(TokenType.Number, result));
+						stack.Push(new Token(TokenType.Number, result));
 					}
 				}
 			}
 
 			// Exactly one value must remain. For example, "2 3" leaves two values and fails.
-			if(staack.Count != 1) throw new SyntaxError();
+			if(stack.Count != 1) throw new SyntaxError();
 
 			// LastResult changes only when evaluation succeeds.
-			LastResult = (double)((Token)staack.Pop()).Value;
+			LastResult = (double)((Token)stack.Pop()).Value;
 			return LastResult;
 		}
 
