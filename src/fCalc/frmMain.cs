@@ -23,12 +23,11 @@ namespace fCalc
 		private NTextBox txtExpression;
 		private Font KeyFont;
 		/// <summary>
-		/// Hides the inherited TabIndex. Here it holds the current key page, from 1 to
-		/// KeyCaptions.Count.
+		/// The current key page, from 1 to KeyCaptions.Count.
 		/// </summary>
-		private int TabIndex = 1;
+		private int KeyPage = 1;
 		private CalcLCD lblOutcome;
-		private MenuItem menuItem7;
+		private MenuItem mitGraph;
 		private GraphForm gForm;
 		private System.Drawing.Color editColor;
 		private MenuItem mitExit;
@@ -78,8 +77,8 @@ namespace fCalc
 
 			// Columns in design units before multiplying by fx: 4 to 80, 82 to 158 and 160 to 236,
 			// leaving a gap of 2 between keys.
-			int iX = Convert.ToInt32(Math.Round(6f*fx+iKeyW));
-			int ix = Convert.ToInt32(Math.Round(236f*fx-iKeyW));
+			int iXMiddle = Convert.ToInt32(Math.Round(6f*fx+iKeyW));
+			int iXRight = Convert.ToInt32(Math.Round(236f*fx-iKeyW));
 			
 
 			// Rows start 36 apart: a key height of 32 plus a gap of 4.
@@ -98,11 +97,11 @@ namespace fCalc
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D1,key);
 
-				key = new Key(new Rectangle(iX,i1,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXMiddle,i1,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D2,key);
 
-				key = new Key(new Rectangle(ix,i1,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXRight,i1,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D3,key);
 
@@ -110,11 +109,11 @@ namespace fCalc
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D4,key);
 
-				key = new Key(new Rectangle(iX,i2,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXMiddle,i2,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D5,key);
 
-				key = new Key(new Rectangle(ix,i2,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXRight,i2,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D6,key);
 
@@ -122,11 +121,11 @@ namespace fCalc
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D7,key);
 
-				key = new Key(new Rectangle(iX,i3,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXMiddle,i3,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D8,key);
 
-				key = new Key(new Rectangle(ix,i3,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXRight,i3,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D9,key);
 
@@ -134,11 +133,11 @@ namespace fCalc
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.F8,key);
 
-				key = new Key(new Rectangle(iX,i4,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXMiddle,i4,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.D0,key);
 
-				key = new Key(new Rectangle(ix,i4,iKeyW,iKeyH));
+				key = new Key(new Rectangle(iXRight,i4,iKeyW,iKeyH));
 				key.Font = this.KeyFont;
 				CalcKeys.Add(Keys.F9,key);
 			}
@@ -241,7 +240,7 @@ namespace fCalc
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.mitHistory = new System.Windows.Forms.MenuItem();
 			this.mitMenu = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.mitGraph = new System.Windows.Forms.MenuItem();
 			this.mitUndo = new System.Windows.Forms.MenuItem();
 			this.mitMode = new System.Windows.Forms.MenuItem();
 			this.mitModeDeg = new System.Windows.Forms.MenuItem();
@@ -266,11 +265,11 @@ namespace fCalc
 			// mitHistory
 			// 
 			this.mitHistory.Text = "History";
-			this.mitHistory.Click += new System.EventHandler(this.mitClear_Click);
+			this.mitHistory.Click += new System.EventHandler(this.mitHistory_Click);
 			// 
 			// mitMenu
 			// 
-			this.mitMenu.MenuItems.Add(this.menuItem7);
+			this.mitMenu.MenuItems.Add(this.mitGraph);
 			this.mitMenu.MenuItems.Add(this.mitUndo);
 			this.mitMenu.MenuItems.Add(this.mitMode);
 			this.mitMenu.MenuItems.Add(this.mitSave);
@@ -282,10 +281,10 @@ namespace fCalc
 			this.mitMenu.MenuItems.Add(this.mitExit);
 			this.mitMenu.Text = "Menu";
 			// 
-			// menuItem7
+			// mitGraph
 			// 
-			this.menuItem7.Text = "Graph";
-			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+			this.mitGraph.Text = "Graph";
+			this.mitGraph.Click += new System.EventHandler(this.mitGraph_Click);
 			// 
 			// mitUndo
 			// 
@@ -362,9 +361,9 @@ namespace fCalc
 			this.txtExpression.Font = new System.Drawing.Font("Nina", 10F, System.Drawing.FontStyle.Regular);
 			this.txtExpression.Location = new System.Drawing.Point(24, 83);
 			this.txtExpression.Size = new System.Drawing.Size(125, 36);
-			this.txtExpression.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
-			this.txtExpression.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
-			this.txtExpression.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyUp);
+			this.txtExpression.TextChanged += new System.EventHandler(this.txtExpression_TextChanged);
+			this.txtExpression.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtExpression_KeyDown);
+			this.txtExpression.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtExpression_KeyUp);
 			// 
 			// frmMain
 			// 
@@ -397,7 +396,7 @@ namespace fCalc
 			DrawAllKeys();
 		}
 
-		private void textBox1_KeyDown(object sender, KeyEventArgs e)
+		private void txtExpression_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (this.CalcKeys.Contains(e.KeyCode))
 			{
@@ -410,7 +409,7 @@ namespace fCalc
 					DrawKey(key);
 					// The caption comes from the page currently shown, so the same hardware key
 					// inserts different text on each page.
-					KeyCaption caption = (KeyCaption)(((Hashtable)KeyCaptions[TabIndex])[e.KeyCode]);
+					KeyCaption caption = (KeyCaption)(((Hashtable)KeyCaptions[KeyPage])[e.KeyCode]);
 					if (caption.Text=="\u0008")
 						txtExpression.Text = string.Empty;
 					else
@@ -430,11 +429,11 @@ namespace fCalc
 			//fw mode
 			if (e.KeyCode == Keys.Down)
 			{
-				this.TabIndex++;
+				this.KeyPage++;
 				// Pages wrap around: Down from the last page goes to 1, and Up from 1 goes to
 				// KeyCaptions.Count. Page numbers must run from 1 with no gaps.
-				if (this.TabIndex>this.KeyCaptions.Count)
-					this.TabIndex = 1;
+				if (this.KeyPage>this.KeyCaptions.Count)
+					this.KeyPage = 1;
 				this.CopyKeyCaptionsToKeys();
 				DrawAllKeys();
 				e.Handled = true;
@@ -443,9 +442,9 @@ namespace fCalc
 			//bk mode
 			if (e.KeyCode == Keys.Up)
 			{
-				this.TabIndex--;
-				if (this.TabIndex<1)
-					this.TabIndex = this.KeyCaptions.Count;
+				this.KeyPage--;
+				if (this.KeyPage<1)
+					this.KeyPage = this.KeyCaptions.Count;
 				this.CopyKeyCaptionsToKeys();
 				DrawAllKeys();
 				e.Handled = true;
@@ -457,7 +456,7 @@ namespace fCalc
 				this.Calculate(true);
 		}
 
-		private void textBox1_KeyUp(object sender, KeyEventArgs e)
+		private void txtExpression_KeyUp(object sender, KeyEventArgs e)
 		{
 			if (this.CalcKeys.Contains(e.KeyCode))
 			{
@@ -465,11 +464,11 @@ namespace fCalc
 				key.Pressed = false;
 				// Releasing a key on any page but the first returns to page 1, so pages 2 to 5
 				// apply to a single key press.
-				if (this.TabIndex==1)
+				if (this.KeyPage==1)
 					DrawKey(key);
 				else
 				{
-					this.TabIndex = 1;
+					this.KeyPage = 1;
 					this.CopyKeyCaptionsToKeys();
 					DrawAllKeys();
 				}
@@ -481,7 +480,7 @@ namespace fCalc
 		{
 			// Every hardware key in CalcKeys must have an entry on every page, or the caption cast
 			// below yields null and the assignments throw.
-			Hashtable keys = (Hashtable)this.KeyCaptions[this.TabIndex];
+			Hashtable keys = (Hashtable)this.KeyCaptions[this.KeyPage];
 			foreach (Keys k in this.CalcKeys.Keys)
 			{
 				KeyCaption caption = (KeyCaption)keys[k];
@@ -510,7 +509,7 @@ namespace fCalc
 			}
 		}
 
-		private void menuItem7_Click(object sender, EventArgs e)
+		private void mitGraph_Click(object sender, EventArgs e)
 		{
 			this.Calculate(false);
 		}
@@ -519,12 +518,11 @@ namespace fCalc
 		{
 			try
 			{
-				string s = txtExpression.Text;
-				calc.Tokenize(s);
+				calc.Tokenize(txtExpression.Text);
 
 				// Only a constant expression entered with recognizeType true is shown as a number.
 				// Anything else, and every call from the Graph menu, goes to the graph window.
-				if (calc.ExpressionType==ExpressionType.Constant && recognizeType!=false)
+				if (calc.ExpressionType==ExpressionType.Constant && recognizeType)
 					lblOutcome.Text = calc.ProcessTokens().ToString(this.OutcomeFormat);
 				else
 				{
@@ -568,7 +566,7 @@ namespace fCalc
 			this.txtExpression.Text = ((MenuItem)sender).Text;
 		}
 
-		private void textBox1_TextChanged(object sender, EventArgs e)
+		private void txtExpression_TextChanged(object sender, EventArgs e)
 		{
 			// Any edit restores the edit colour and clears the result, so a result is never shown
 			// beside changed text.
@@ -579,7 +577,7 @@ namespace fCalc
 				this.lblOutcome.Text = "";
 		}
 
-		private void mitClear_Click(object sender, EventArgs e)
+		private void mitHistory_Click(object sender, EventArgs e)
 		{
 			frmHistory histFrm = new frmHistory();
 			histFrm.Owner = this;
