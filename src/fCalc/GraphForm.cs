@@ -10,8 +10,8 @@ namespace fCalc {
 	/// </summary>
 	public class GraphForm : BaseForm {
 
-		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MenuItem mitCalculator;
+		private System.Windows.Forms.MenuItem mitMenu;
 		private System.Windows.Forms.MenuItem mitEvaluate;
 		private System.Windows.Forms.MenuItem menuItem4;
 		private System.Windows.Forms.MenuItem mitZoomIn;
@@ -49,8 +49,8 @@ namespace fCalc {
 		/// </summary>
 		private void InitializeComponent() {
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.mitCalculator = new System.Windows.Forms.MenuItem();
+			this.mitMenu = new System.Windows.Forms.MenuItem();
 			this.mitEvaluate = new System.Windows.Forms.MenuItem();
 			this.mitValuesTable = new System.Windows.Forms.MenuItem();
 			this.menuItem4 = new System.Windows.Forms.MenuItem();
@@ -63,24 +63,24 @@ namespace fCalc {
 			// 
 			// mainMenu1
 			// 
-			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.menuItem1,
-																					  this.menuItem2});
+			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.mitCalculator,
+																					  this.mitMenu});
 			// 
-			// menuItem1
+			// mitCalculator
 			// 
-			this.menuItem1.Text = "Calculator";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.mitCalculator.Text = "Calculator";
+			this.mitCalculator.Click += new System.EventHandler(this.mitCalculator_Click);
 			// 
-			// menuItem2
+			// mitMenu
 			// 
-			this.menuItem2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.mitEvaluate,
+			this.mitMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {this.mitEvaluate,
 																					  this.mitValuesTable,
 																					  this.menuItem4,
 																					  this.mitZoomIn,
 																					  this.mitZoomOut,
 																					  this.menuItem7,
 																					  this.mitSettings});
-			this.menuItem2.Text = "Menu";
+			this.mitMenu.Text = "Menu";
 			// 
 			// mitEvaluate
 			// 
@@ -113,7 +113,7 @@ namespace fCalc {
 			// mitSettings
 			// 
 			this.mitSettings.Text = "Settings";
-			this.mitSettings.Click += new System.EventHandler(this.menuItem8_Click);
+			this.mitSettings.Click += new System.EventHandler(this.mitSettings_Click);
 			// 
 			// chart
 			// 
@@ -122,7 +122,7 @@ namespace fCalc {
 			this.chart.Location = new System.Drawing.Point(13, 21);
 			this.chart.Size = new System.Drawing.Size(142, 123);
 			this.chart.Text = "nChart1";
-			this.chart.KeyDown += new System.Windows.Forms.KeyEventHandler(this.nChart1_KeyDown);
+			this.chart.KeyDown += new System.Windows.Forms.KeyEventHandler(this.chart_KeyDown);
 			// 
 			// lblExpression
 			// 
@@ -145,7 +145,7 @@ namespace fCalc {
 		/// Returns to the owner when there is one, bringing it to the front, otherwise hides this
 		/// form. With an owner, this form itself stays visible behind it.
 		/// </summary>
-		private void menuItem1_Click(object sender, System.EventArgs e) {
+		private void mitCalculator_Click(object sender, System.EventArgs e) {
 			if(Owner!=null) { Owner.Show(); Owner.Activate(); }
 			else Hide();
 		}
@@ -155,7 +155,7 @@ namespace fCalc {
 		/// FormatException on text that is not a number. Both directions use the current culture,
 		/// so unedited values read back as shown.
 		/// </summary>
-		private void menuItem8_Click(object sender, System.EventArgs e) {
+		private void mitSettings_Click(object sender, System.EventArgs e) {
 			frmSettings frm = new frmSettings();
 			frm.Owner = this;
 			frm.txtXmin.Text = Convert.ToString(chart.XCmin);
@@ -249,7 +249,7 @@ namespace fCalc {
 		/// Arrow keys pan by half the visible range, e.g. Left turns -3..3 into -6..0. Other keys
 		/// return before Handled is set, so they pass on unchanged.
 		/// </summary>
-		private void nChart1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+		private void chart_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 			switch(e.KeyCode){
 				case Keys.Left:
 				case Keys.Right:
