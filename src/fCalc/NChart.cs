@@ -68,7 +68,7 @@ namespace fCalc {
 			Graphics g = pe.Graphics;
 			DrawAxis(g);
 			// Function can only be drawn when an argument of type x is contained in the function
-			if(Serie != null) DrawFunction2(g);
+			if(Serie != null) DrawSerie(g);
 		}
 
 		/// <summary>
@@ -159,8 +159,8 @@ namespace fCalc {
 				}//for
 			}//Y-axis grids
 			//draw axis on screen
-			g.DrawLine(pen, ScrXpos, Convert.ToInt32(YSmin), ScrXpos, Convert.ToInt32(YSmax));
-			g.DrawLine(pen, Convert.ToInt32(XSmin), ScrYpos, Convert.ToInt32(XSmax), ScrYpos);
+			g.DrawLine(pen, ScrXpos, YSmin, ScrXpos, YSmax);
+			g.DrawLine(pen, XSmin, ScrYpos, XSmax, ScrYpos);
 		}
 
 		public void DrawFunction() {
@@ -182,7 +182,7 @@ namespace fCalc {
 			// graph the function
 			int ScrX0=0, ScrY0=0;
 			bool first=true;
-			for(int x=Convert.ToInt32(XSmin); x<=Convert.ToInt32(XSmax); x++) {
+			for(int x=XSmin; x<=XSmax; x++) {
 				// Calculate y
 				double real_x = XToReal(x);
 				double real_y = 2.5*Math.Sin(real_x);
@@ -195,7 +195,7 @@ namespace fCalc {
 			g.Clip = tempRgn;
 		}
 
-		private void DrawFunction2(Graphics g){
+		private void DrawSerie(Graphics g){
 			// clip the function to the plotting area
 			Region tempRgn = g.Clip;
 			g.Clip = new Region(new Rectangle(XSmin, YSmin, XSmax-XSmin, YSmax-YSmin));
@@ -227,6 +227,6 @@ namespace fCalc {
 			}//for
 			// Restores the clip so later painting is not limited to the plot area.
 			g.Clip = tempRgn;
-		}//DrawFunction2
+		}//DrawSerie
 	}
 }
