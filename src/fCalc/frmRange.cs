@@ -167,14 +167,13 @@ namespace fCalc
 		protected override bool Validate()
 		{
 			// Check if valid input. If valid return true
-			bool valid = false;
+			bool invalid = false;
 
-			// valid becomes true once any check fails, and the method returns its negation.
 			if(!txtXmin.Validate())
-				valid = true;
+				invalid = true;
 			if(!txtXmax.Validate())
-				valid = true;
-			if(!valid)
+				invalid = true;
+			if(!invalid)
 			{
 				double xmin = Convert.ToDouble(txtXmin.Text);
 				double xmax = Convert.ToDouble(txtXmax.Text);
@@ -183,12 +182,12 @@ namespace fCalc
 					txtXmin.ForeColor = txtXmin.InvalidColor;
 					txtXmax.ForeColor = txtXmax.InvalidColor;
 					txtXmin.Focus();
-					valid = true;
+					invalid = true;
 				}
 			}
 			
 			if(!txtStep.Validate())
-				valid = true;
+				invalid = true;
 			else
 			{
 				double step = Convert.ToDouble(txtStep.Text);
@@ -198,15 +197,15 @@ namespace fCalc
 					txtStep.ForeColor = txtStep.InvalidColor;
 					// Focus moves to the step box only when no earlier field failed, so it stays
 					// on the first bad entry.
-					if(!valid)
+					if(!invalid)
 					{
 						txtStep.Focus();
-						valid = true;
+						invalid = true;
 					}
 				}
 			}
 
-			return !valid;
+			return !invalid;
 		}
 		protected override void mitOK_Click(object sender, EventArgs e)
 		{

@@ -308,9 +308,8 @@ namespace fCalc
 			txtNoXGrids.ForeColor = LabelColor;
 			txtNoYGrids.ForeColor = LabelColor;
 			
-			// valid becomes true once any check fails, and the method returns its negation. No
-			// field receives focus here, so the cursor stays where the user left it.
-			bool valid = false;
+			// No field receives focus here, so the cursor stays where the user left it.
+			bool invalid = false;
 			
 			double xmin = 0;
 			double xmax = 0;
@@ -328,7 +327,7 @@ namespace fCalc
 			catch
 			{
 				txtXmin.ForeColor = Color.Red;
-				valid = true;
+				invalid = true;
 			}
 			try
 			{
@@ -337,7 +336,7 @@ namespace fCalc
 			catch
 			{
 				txtXmax.ForeColor = Color.Red;
-				valid = true;
+				invalid = true;
 			}
 			//
 			// check Y axis parameters
@@ -349,7 +348,7 @@ namespace fCalc
 			catch
 			{
 				txtYmin.ForeColor = Color.Red;
-				valid = true;
+				invalid = true;
 			}
 			try
 			{
@@ -358,24 +357,24 @@ namespace fCalc
 			catch
 			{
 				txtYmax.ForeColor = Color.Red;
-				valid = true;
+				invalid = true;
 			}
 			//
 			// check XY - range
 			// 
-			if(!valid)
+			if(!invalid)
 			{
 				if(xmin >= xmax)
 				{
 					txtXmin.ForeColor = txtXmin.InvalidColor;
 					txtXmax.ForeColor = txtXmax.InvalidColor;
-					valid = true;
+					invalid = true;
 				}
 				if(ymin >= ymax)
 				{
 					txtYmin.ForeColor = txtXmin.InvalidColor;
 					txtYmax.ForeColor = txtXmax.InvalidColor;
-					valid = true;
+					invalid = true;
 				}
 			}
 			//
@@ -392,7 +391,7 @@ namespace fCalc
 			catch
 			{
 				txtNoXGrids.ForeColor = Color.Red;
-				valid = true;
+				invalid = true;
 			}
 			try
 			{
@@ -403,10 +402,10 @@ namespace fCalc
 			catch
 			{
 				txtNoYGrids.ForeColor = Color.Red;
-				valid = true;
+				invalid = true;
 			}
 			
-			return !valid;
+			return !invalid;
 		}
 	}
 }
