@@ -164,7 +164,7 @@ namespace fCalc
             this.txtBill.Location = new System.Drawing.Point(25, 77);
             this.txtBill.Size = new System.Drawing.Size(131, 29);
             this.txtBill.TextChanged += new System.EventHandler(this.txtBill_TextChanged);
-            this.txtBill.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.txtBill.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // lblTip
             // 
@@ -184,7 +184,7 @@ namespace fCalc
             this.txtTip.Size = new System.Drawing.Size(60, 29);
             this.txtTip.Text = "15";
             this.txtTip.TextChanged += new System.EventHandler(this.txtTip_TextChanged);
-            this.txtTip.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.txtTip.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // txtPeople
             // 
@@ -192,7 +192,7 @@ namespace fCalc
             this.txtPeople.Size = new System.Drawing.Size(66, 29);
             this.txtPeople.Text = "1";
             this.txtPeople.TextChanged += new System.EventHandler(this.txtPeople_TextChanged);
-            this.txtPeople.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.txtPeople.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // lblTipResult
             // 
@@ -207,7 +207,7 @@ namespace fCalc
             // mitExit
             // 
             this.mitExit.Text = "Exit";
-            this.mitExit.Click += new System.EventHandler(this.mitOK_Click);
+            this.mitExit.Click += new System.EventHandler(this.mitExit_Click);
             // 
             // frmTip
             // 
@@ -228,7 +228,7 @@ namespace fCalc
         /// <summary>
         /// Setting DialogResult closes the modal dialog.
         /// </summary>
-        private void mitOK_Click(object sender, System.EventArgs e)
+        private void mitExit_Click(object sender, System.EventArgs e)
         {
             DialogResult = DialogResult.OK;
         }
@@ -236,7 +236,7 @@ namespace fCalc
 		/// <summary>
 		/// All three boxes share this handler, so Enter in any of them runs the calculation.
 		/// </summary>
-		private void textBox1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void textBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if(e.KeyChar=='\r')
 				Calculate();

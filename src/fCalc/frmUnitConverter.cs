@@ -200,7 +200,7 @@ namespace fCalc
             // mitExit
             // 
             this.mitExit.Text = "Exit";
-            this.mitExit.Click += new System.EventHandler(this.mitOK_Click);
+            this.mitExit.Click += new System.EventHandler(this.mitExit_Click);
             // 
             // frmUnitConverter
             // 
@@ -219,7 +219,7 @@ namespace fCalc
         }
 		#endregion
         
-        private void mitOK_Click(object sender, System.EventArgs e)
+        private void mitExit_Click(object sender, System.EventArgs e)
         {
             DialogResult = DialogResult.OK;
         }
