@@ -39,8 +39,8 @@ namespace fCalc {
 			e.Handled = true;
 		}
 
-		const UInt32 SELECT_MESSAGE = 0x00DE;
-		const int EM_SELECTALL = 2;
+		internal const UInt32 SELECT_MESSAGE = 0x00DE;
+		internal const int EM_SELECTALL = 2;
 		/// <summary>
 		/// The handle of whichever window has focus is sent SELECT_MESSAGE with EM_SELECTALL as
 		/// lParam. This runs after base.OnGotFocus, so the focused window is already this box.

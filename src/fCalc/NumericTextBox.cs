@@ -87,8 +87,9 @@ namespace fCalc
 		{
 			base.OnGotFocus (e);
 			IntPtr focus = GetFocus();
-			// Sends message 0xde with lParam 2 to the focused window on every focus gain.
-			SendMessage(focus, 0xde, 0, 2); 
+			// Sends SELECT_MESSAGE with EM_SELECTALL as lParam to the focused window on every
+			// focus gain.
+			SendMessage(focus, DigitTextBox.SELECT_MESSAGE, 0, DigitTextBox.EM_SELECTALL); 
 		}	
 
 		protected override void OnTextChanged(EventArgs e)
